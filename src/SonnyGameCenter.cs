@@ -1,0 +1,159 @@
+using UnityEngine;
+using MiniJSON;
+using UnityEngine.UI;
+using System.Collections.Generic;
+
+public class SonnyGameCenter : MonoBehaviour
+{
+    private static SonnyGameCenter _Singleton;
+    private Dictionary<string, string> androindAchievementIDs = new Dictionary<string, string>();
+
+    public SonnyGameCenter()
+    {
+
+        if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork
+            || Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
+        {
+            GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
+        }
+    }
+    public static SonnyGameCenter Singleton
+    {
+        get
+        {
+            if (ReferenceEquals(_Singleton, null))
+            {
+                _Singleton = new SonnyGameCenter();
+                _Singleton.InitDict();
+            }
+
+            return _Singleton;
+        }
+        set
+        {
+            _Singleton = value;
+        }
+    }
+
+    public void InitDict()
+    {
+        androindAchievementIDs.Add("PatientZero", "ACHIEVEMENT_ID_PATIENTZERO");
+        androindAchievementIDs.Add("Landfall", "ACHIEVEMENT_ID_LANDFALL");
+        androindAchievementIDs.Add("Mutation", "ACHIEVEMENT_ID_MUTATION");
+        androindAchievementIDs.Add("IntotheFire", "ACHIEVEMENT_ID_INTOTHEFIRE");
+        androindAchievementIDs.Add("TheHiddenForest", "ACHIEVEMENT_ID_THEHIDDENFOREST");
+        androindAchievementIDs.Add("AngelofLight", "ACHIEVEMENT_ID_ANGELOFLIGHT");
+        androindAchievementIDs.Add("TheGhostBaron", "ACHIEVEMENT_ID_THEGHOSTBARON");
+        androindAchievementIDs.Add("TheHornestsNest", "ACHIEVEMENT_ID_THEHORNESTSNEST");
+        androindAchievementIDs.Add("TheArtofCombo", "ACHIEVEMENT_ID_THEARTOFCOMBO");
+        androindAchievementIDs.Add("TrueFriend", "ACHIEVEMENT_ID_TRUEFRIEND");
+        androindAchievementIDs.Add("Impact", "ACHIEVEMENT_ID_IMPACT");
+        androindAchievementIDs.Add("Physiotherapy", "ACHIEVEMENT_ID_PHYSIOTHERAPY");
+        androindAchievementIDs.Add("RD", "ACHIEVEMENT_ID_RD");
+
+        androindAchievementIDs.Add("Blacksmith", "ACHIEVEMENT_ID_BLACKSMITH");
+        androindAchievementIDs.Add("Adamant", "ACHIEVEMENT_ID_ADAMANT");
+        androindAchievementIDs.Add("Augmentation", "ACHIEVEMENT_ID_AUGMENTATION");
+
+        androindAchievementIDs.Add("StingLikeaBee", "ACHIEVEMENT_ID_STINGLIKEABEE");
+        androindAchievementIDs.Add("Spectrum", "ACHIEVEMENT_ID_SPECTRUM");
+        androindAchievementIDs.Add("WatchtheWorldBurn", "ACHIEVEMENT_ID_WATCHTHEWORLDBURN");
+        androindAchievementIDs.Add("Spellbreaker", "ACHIEVEMENT_ID_SPELLBREAKER");
+      }
+
+    public void Init()
+    {
+        Debug.Log("Authen");
+    }
+
+    private void GetAchievements()
+    {
+        Debug.Log("SUCCESS  to authenticate");
+    }
+
+    public void ReportAchievement(string id, float progress)
+    {
+
+#if UNITY_EDITOR
+
+        return;
+#endif
+        if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork
+            || Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
+        {
+            Debug.Log("unlock " + id + "        " + androindAchievementIDs[id]);
+            if (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED)
+            {
+                if (id == "StingLikeaBee" || id == "RD" || id == "Spectrum")
+                {
+                    int incrementValue = 1;
+                    if (progress > 100)
+                    {
+                        if(id == "StingLikeaBee")
+                        {
+                            incrementValue = 200;
+                        }
+                        if (id == "RD")
+                        {
+                            incrementValue = 33;
+                        }
+                        if (id == "Spectrum")
+                        {
+                            incrementValue = 3;
+                        }
+                    }
+                    GooglePlayManager.Instance.IncrementAchievementById(androindAchievementIDs[id], incrementValue);
+                }
+                else
+                {
+                    GooglePlayManager.Instance.UnlockAchievementById(androindAchievementIDs[id]);
+                }
+            }
+        }
+    }
+
+    public static void ShowGamcenterAchievementUI()
+    {
+
+#if UNITY_EDITOR
+
+        return;
+#endif
+
+        if (GooglePlayConnection.State != GPConnectionState.STATE_CONNECTED)
+            Singleton.SignIn();
+
+        SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.ShowAchievementsUI();
+    }
+
+    private void SignIn()
+    {
+        SA.Common.Pattern.Singleton<GooglePlayConnection>.Instance.Connect();
+    }
+
+    private void ActionConnectionResultReceived(GooglePlayConnectionResult result)
+    {
+
+        if (result.IsSuccess)
+        {
+            Debug.Log("Connected!");
+            SynAchievementsBetweenGPSAndGame();
+        }
+        else
+        {
+            Debug.Log("Cnnection failed with code: " + result.code.ToString());
+        }
+
+    }
+
+    private void SynAchievementsBetweenGPSAndGame()//use when connected to GPS
+    {
+        foreach (var a in KJSingleton<AchievementManager>.Singleton.sonnyAchievementController.Pool.achievement)
+        {
+            if (a.Value.isCompleted)
+            {
+                ReportAchievement(a.Key, 999f);
+            }
+        }
+    }
+}
