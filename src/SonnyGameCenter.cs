@@ -1,6 +1,4 @@
 using UnityEngine;
-using MiniJSON;
-using UnityEngine.UI;
 using System.Collections.Generic;
 
 public class SonnyGameCenter : MonoBehaviour

@@ -1,0 +1,4 @@
+public class KJPopUp : KJSingleton<KJPopUp>
+{
+    public bool IsShowing;
+}

@@ -1,0 +1,4 @@
+public class TutorialController : KJSingleton<TutorialController>
+{
+    public bool TutorialInProgress;
+}
