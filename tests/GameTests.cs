@@ -13,7 +13,8 @@ public class GameTests
 {
     /// <summary>
     /// The game's singletons and the stand-ins' state are static: each case starts by clearing every
-    /// static field of both assemblies and running their static initialisers again.
+    /// static field of both assemblies and running their static initialisers again, through the
+    /// initialiser's code pointer since reflection runs a type initialiser only once.
     /// </summary>
     public unsafe GameTests()
     {
