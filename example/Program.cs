@@ -77,8 +77,9 @@ static class Program
         AdmobManager.Singleton.ShowInterstitial();
         Console.WriteLine("Interstitial cooldown: " + AdmobManager.Singleton.adsInterstitial.cooldown);
 
-        AchievementManager.Singleton.sonnyAchievementController.Pool.achievement["PatientZero"] = new Achievement { isCompleted = true };
-        AchievementManager.Singleton.sonnyAchievementController.Pool.achievement["RD"] = new Achievement { isCompleted = true };
+        AchievementPool achievements = AchievementManager.Singleton.sonnyAchievementController.Pool;
+        achievements.achievement["PatientZero"] = new Achievement { isCompleted = true };
+        achievements.achievement["RD"] = new Achievement { isCompleted = true };
         SonnyGameCenter.ShowGamcenterAchievementUI();
     }
 }

@@ -9,8 +9,14 @@ using System.Collections.Generic;
 public class KJTime : MonoBehaviour
 {
     private static KJTime _Runner;
-    private List<Action> actions = new List<Action>();
-    private List<float> timeLeft = new List<float>();
+
+    private class Timer
+    {
+        public Action action;
+        public float timeLeft;
+    }
+
+    private List<Timer> timers = new List<Timer>();
 
     public static void Add(Action action, float seconds)
     {
@@ -20,21 +26,19 @@ public class KJTime : MonoBehaviour
             DontDestroyOnLoad(runner);
             _Runner = runner.AddComponent<KJTime>();
         }
-        _Runner.actions.Add(action);
-        _Runner.timeLeft.Add(seconds);
+        _Runner.timers.Add(new Timer { action = action, timeLeft = seconds });
     }
 
     void Update()
     {
-        for (int i = actions.Count - 1; i >= 0; i--)
+        for (int i = timers.Count - 1; i >= 0; i--)
         {
-            timeLeft[i] -= Time.deltaTime;
-            if (timeLeft[i] <= 0)
+            Timer timer = timers[i];
+            timer.timeLeft -= Time.deltaTime;
+            if (timer.timeLeft <= 0)
             {
-                Action action = actions[i];
-                actions.RemoveAt(i);
-                timeLeft.RemoveAt(i);
-                action();
+                timers.RemoveAt(i);
+                timer.action();
             }
         }
     }
