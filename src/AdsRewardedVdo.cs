@@ -50,7 +50,8 @@ public class AdsRewardedVdo
 
     public void SetVdoDelegate(Action OnReward, Action OnClose)
     {
-        // Set these after any LoadAds call, because loading clears both delegates.
+        // Set these after any LoadAds call, because loading clears both delegates; a retry after a
+        // failed load keeps them.
         this.OnReward = OnReward;
         this.OnClose = OnClose;
     }
@@ -86,7 +87,10 @@ public class AdsRewardedVdo
         if (failToLoadVdoCount > 0)
         {
             failToLoadVdoCount--;
+            // No advert ran, so the delegates set for the next one stay through the retry.
+            Action onReward = OnReward, onClose = OnClose;
             LoadAds();
+            SetVdoDelegate(onReward, onClose);
         }
     }
 

@@ -146,13 +146,15 @@ public class GameTests
     }
 
     [Fact]
-    public void WatchedVideoRunsOnRewardAndOneClosedEarlyRunsOnClose()
+    public void WatchedVideoRunsOnRewardAfterALoadRetryAndOneClosedEarlyRunsOnClose()
     {
         AdmobManager ads = AdmobManager.Singleton;
         ads.InitAds();
         Assert.True(ads.IsVideoReady());
         List<string> calls = new List<string>();
         ads.SetVdoDelegate(() => calls.Add("reward"), () => calls.Add("close"));
+        // The plugin reports that a load begun before the delegates were set has failed.
+        ads.adsRewardedVdo.HandleRewardBasedVideoFailedToLoad(null, new AdFailedToLoadEventArgs());
         ads.ShowRewardedVideoAd();
         Assert.True(ads.IsVideoReady());
         RewardBasedVideoAd.ViewerClosesEarly = true;
