@@ -5,6 +5,7 @@ public class SonnyGameCenter : MonoBehaviour
 {
     private static SonnyGameCenter _Singleton;
     private Dictionary<string, string> androindAchievementIDs = new Dictionary<string, string>();
+    private bool showAchievementsUIOnConnect;
 
     public SonnyGameCenter()
     {
@@ -119,7 +120,12 @@ public class SonnyGameCenter : MonoBehaviour
 #endif
 
         if (GooglePlayConnection.State != GPConnectionState.STATE_CONNECTED)
+        {
+            // The screen opens once the sign-in succeeds.
+            Singleton.showAchievementsUIOnConnect = true;
             Singleton.SignIn();
+            return;
+        }
 
         SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.ShowAchievementsUI();
     }
@@ -136,6 +142,11 @@ public class SonnyGameCenter : MonoBehaviour
         {
             Debug.Log("Connected!");
             SynAchievementsBetweenGPSAndGame();
+            if (showAchievementsUIOnConnect)
+            {
+                showAchievementsUIOnConnect = false;
+                SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.ShowAchievementsUI();
+            }
         }
         else
         {
