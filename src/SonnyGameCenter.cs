@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class SonnyGameCenter : MonoBehaviour
 {
     private static SonnyGameCenter _Singleton;
-    private Dictionary<string, string> androindAchievementIDs = new Dictionary<string, string>();
+    private Dictionary<string, string> androidAchievementIDs = new Dictionary<string, string>();
     private bool showAchievementsUIOnConnect;
 
     public SonnyGameCenter()
@@ -36,28 +36,28 @@ public class SonnyGameCenter : MonoBehaviour
 
     public void InitDict()
     {
-        androindAchievementIDs.Add("PatientZero", "ACHIEVEMENT_ID_PATIENTZERO");
-        androindAchievementIDs.Add("Landfall", "ACHIEVEMENT_ID_LANDFALL");
-        androindAchievementIDs.Add("Mutation", "ACHIEVEMENT_ID_MUTATION");
-        androindAchievementIDs.Add("IntotheFire", "ACHIEVEMENT_ID_INTOTHEFIRE");
-        androindAchievementIDs.Add("TheHiddenForest", "ACHIEVEMENT_ID_THEHIDDENFOREST");
-        androindAchievementIDs.Add("AngelofLight", "ACHIEVEMENT_ID_ANGELOFLIGHT");
-        androindAchievementIDs.Add("TheGhostBaron", "ACHIEVEMENT_ID_THEGHOSTBARON");
-        androindAchievementIDs.Add("TheHornestsNest", "ACHIEVEMENT_ID_THEHORNESTSNEST");
-        androindAchievementIDs.Add("TheArtofCombo", "ACHIEVEMENT_ID_THEARTOFCOMBO");
-        androindAchievementIDs.Add("TrueFriend", "ACHIEVEMENT_ID_TRUEFRIEND");
-        androindAchievementIDs.Add("Impact", "ACHIEVEMENT_ID_IMPACT");
-        androindAchievementIDs.Add("Physiotherapy", "ACHIEVEMENT_ID_PHYSIOTHERAPY");
-        androindAchievementIDs.Add("RD", "ACHIEVEMENT_ID_RD");
+        androidAchievementIDs.Add("PatientZero", "ACHIEVEMENT_ID_PATIENTZERO");
+        androidAchievementIDs.Add("Landfall", "ACHIEVEMENT_ID_LANDFALL");
+        androidAchievementIDs.Add("Mutation", "ACHIEVEMENT_ID_MUTATION");
+        androidAchievementIDs.Add("IntotheFire", "ACHIEVEMENT_ID_INTOTHEFIRE");
+        androidAchievementIDs.Add("TheHiddenForest", "ACHIEVEMENT_ID_THEHIDDENFOREST");
+        androidAchievementIDs.Add("AngelofLight", "ACHIEVEMENT_ID_ANGELOFLIGHT");
+        androidAchievementIDs.Add("TheGhostBaron", "ACHIEVEMENT_ID_THEGHOSTBARON");
+        androidAchievementIDs.Add("TheHornestsNest", "ACHIEVEMENT_ID_THEHORNESTSNEST");
+        androidAchievementIDs.Add("TheArtofCombo", "ACHIEVEMENT_ID_THEARTOFCOMBO");
+        androidAchievementIDs.Add("TrueFriend", "ACHIEVEMENT_ID_TRUEFRIEND");
+        androidAchievementIDs.Add("Impact", "ACHIEVEMENT_ID_IMPACT");
+        androidAchievementIDs.Add("Physiotherapy", "ACHIEVEMENT_ID_PHYSIOTHERAPY");
+        androidAchievementIDs.Add("RD", "ACHIEVEMENT_ID_RD");
 
-        androindAchievementIDs.Add("Blacksmith", "ACHIEVEMENT_ID_BLACKSMITH");
-        androindAchievementIDs.Add("Adamant", "ACHIEVEMENT_ID_ADAMANT");
-        androindAchievementIDs.Add("Augmentation", "ACHIEVEMENT_ID_AUGMENTATION");
+        androidAchievementIDs.Add("Blacksmith", "ACHIEVEMENT_ID_BLACKSMITH");
+        androidAchievementIDs.Add("Adamant", "ACHIEVEMENT_ID_ADAMANT");
+        androidAchievementIDs.Add("Augmentation", "ACHIEVEMENT_ID_AUGMENTATION");
 
-        androindAchievementIDs.Add("StingLikeaBee", "ACHIEVEMENT_ID_STINGLIKEABEE");
-        androindAchievementIDs.Add("Spectrum", "ACHIEVEMENT_ID_SPECTRUM");
-        androindAchievementIDs.Add("WatchtheWorldBurn", "ACHIEVEMENT_ID_WATCHTHEWORLDBURN");
-        androindAchievementIDs.Add("Spellbreaker", "ACHIEVEMENT_ID_SPELLBREAKER");
+        androidAchievementIDs.Add("StingLikeaBee", "ACHIEVEMENT_ID_STINGLIKEABEE");
+        androidAchievementIDs.Add("Spectrum", "ACHIEVEMENT_ID_SPECTRUM");
+        androidAchievementIDs.Add("WatchtheWorldBurn", "ACHIEVEMENT_ID_WATCHTHEWORLDBURN");
+        androidAchievementIDs.Add("Spellbreaker", "ACHIEVEMENT_ID_SPELLBREAKER");
       }
 
     public void Init()
@@ -80,7 +80,7 @@ public class SonnyGameCenter : MonoBehaviour
         if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork
             || Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
         {
-            Debug.Log("unlock " + id + "        " + androindAchievementIDs[id]);
+            Debug.Log("unlock " + id + "        " + androidAchievementIDs[id]);
             if (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED)
             {
                 if (id == "StingLikeaBee" || id == "RD" || id == "Spectrum")
@@ -101,11 +101,11 @@ public class SonnyGameCenter : MonoBehaviour
                             incrementValue = 3;
                         }
                     }
-                    GooglePlayManager.Instance.IncrementAchievementById(androindAchievementIDs[id], incrementValue);
+                    GooglePlayManager.Instance.IncrementAchievementById(androidAchievementIDs[id], incrementValue);
                 }
                 else
                 {
-                    GooglePlayManager.Instance.UnlockAchievementById(androindAchievementIDs[id]);
+                    GooglePlayManager.Instance.UnlockAchievementById(androidAchievementIDs[id]);
                 }
             }
         }
@@ -141,7 +141,7 @@ public class SonnyGameCenter : MonoBehaviour
         if (result.IsSuccess)
         {
             Debug.Log("Connected!");
-            SynAchievementsBetweenGPSAndGame();
+            SyncAchievementsBetweenGPSAndGame();
             if (showAchievementsUIOnConnect)
             {
                 showAchievementsUIOnConnect = false;
@@ -155,7 +155,7 @@ public class SonnyGameCenter : MonoBehaviour
 
     }
 
-    private void SynAchievementsBetweenGPSAndGame()//use when connected to GPS
+    private void SyncAchievementsBetweenGPSAndGame()//use when connected to GPS
     {
         foreach (var a in KJSingleton<AchievementManager>.Singleton.sonnyAchievementController.Pool.achievement)
         {
