@@ -16,22 +16,22 @@ public class AbilityPool : KJSingleton<AbilityPool>
         // needed; the list must exist before they run.
         abilityDataList = new List<AbilityData>();
 
-        CoreAbilitySet coreAbilitySet = new Physical_AbilitySet();
-        coreAbilitySet = new Fire_AbilitySet();
-        coreAbilitySet = new Frost_AbilitySet();
-        coreAbilitySet = new Nature_AbilitySet();
-        coreAbilitySet = new Lighting_AbilitySet();
-        coreAbilitySet = new Shadow_AbilitySet();
-        coreAbilitySet = new Ally_AbilitySet();
-        coreAbilitySet = new General_Enemy_AbilitySet();
-        coreAbilitySet = new Enemy_Ability_ZPCI();
-        coreAbilitySet = new Enemy_Ability_Zone2();
-        coreAbilitySet = new Enemy_Ability_Zone3();
-        coreAbilitySet = new Enemy_Ability_Zone4();
-        coreAbilitySet = new Enemy_Ability_Zone5();
-        coreAbilitySet = new Enemy_Ability_Zone6();
-        coreAbilitySet = new Enemy_Ability_Zone7();
-        coreAbilitySet = new Enemy_Ability_Zone9();
+        new Physical_AbilitySet();
+        new Fire_AbilitySet();
+        new Frost_AbilitySet();
+        new Nature_AbilitySet();
+        new Lighting_AbilitySet();
+        new Shadow_AbilitySet();
+        new Ally_AbilitySet();
+        new General_Enemy_AbilitySet();
+        new Enemy_Ability_ZPCI();
+        new Enemy_Ability_Zone2();
+        new Enemy_Ability_Zone3();
+        new Enemy_Ability_Zone4();
+        new Enemy_Ability_Zone5();
+        new Enemy_Ability_Zone6();
+        new Enemy_Ability_Zone7();
+        new Enemy_Ability_Zone9();
     }
 
 	AbilityMechanic    CreateMechanic()
