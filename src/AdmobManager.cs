@@ -17,11 +17,11 @@ public class AdmobManager : MonoBehaviour
             // missing and a fresh one is created.
             if(!_Singleton)
             {
-                var AdmobManager = new GameObject("AdmobMananger");
+                var managerObject = new GameObject("AdmobMananger");
                 // The manager holds the ad objects and their callbacks, so it must survive scene
                 // loads such as the fade into "Ads".
-                DontDestroyOnLoad(AdmobManager);
-                _Singleton = AdmobManager.AddComponent<AdmobManager>();
+                DontDestroyOnLoad(managerObject);
+                _Singleton = managerObject.AddComponent<AdmobManager>();
             }
 
             
